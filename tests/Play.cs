@@ -1,0 +1,47 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The engine's state is global, as Unity's is, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Loads a scene through the host's own builders, holds keys and steps frames, as the host does.
+/// </summary>
+public static class Play
+{
+    public static void Load(string scene)
+    {
+        Engine.Reset();
+        Scenes.Register();
+        Engine.Load(scene);
+    }
+
+    /// <summary>
+    /// Holds the keys, pressed on the first frame, for the given frames.
+    /// </summary>
+    public static void Keys(int frames, params KeyCode[] keys)
+    {
+        Engine.Hold(keys);
+        Engine.Step(frames);
+    }
+
+    /// <summary>
+    /// Runs with no key held.
+    /// </summary>
+    public static void Seconds(double seconds)
+    {
+        Keys((int)Math.Round(seconds * 60));
+    }
+
+    public static T Find<T>(string name)
+    {
+        return GameObject.Find(name).GetComponent<T>();
+    }
+
+    public static int Count(string name)
+    {
+        return Engine.Objects.Count(obj => obj.name == name);
+    }
+}
