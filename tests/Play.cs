@@ -35,6 +35,16 @@ public static class Play
         Keys((int)Math.Round(seconds * 60));
     }
 
+    /// <summary>
+    /// Moves the ship to (6.5, -4.5), out of the way of the stage's enemies and their shots.
+    /// </summary>
+    public static void ToCorner()
+    {
+        Keys(78, KeyCode.RightArrow);
+        Keys(12, KeyCode.DownArrow);
+        Keys(1);
+    }
+
     public static T Find<T>(string name)
     {
         return GameObject.Find(name).GetComponent<T>();
