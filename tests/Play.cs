@@ -45,6 +45,26 @@ public static class Play
         Keys(1);
     }
 
+    /// <summary>
+    /// Runs frames with no key held until the condition holds, for ten seconds at most.
+    /// </summary>
+    public static void Until(Func<bool> condition)
+    {
+        for (int frame = 0; frame < 600 && !condition(); frame++)
+        {
+            Keys(1);
+        }
+    }
+
+    /// <summary>
+    /// Makes a copy of a template just above the ship, as the scripts instantiate their templates.
+    /// </summary>
+    public static GameObject AboveShip(GameObject template, float distance)
+    {
+        Transform ship = GameObject.Find("Player").transform;
+        return UnityEngine.Object.Instantiate(template, ship.position + new Vector3(0, distance, 0), ship.rotation);
+    }
+
     public static T Find<T>(string name)
     {
         return GameObject.Find(name).GetComponent<T>();
