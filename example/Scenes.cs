@@ -193,7 +193,7 @@ public static class Scenes
         player.transform.position = new Vector3(0, -3.5f, 0);
         player.speed = 5;
         player.Cannonlange = 0.4f;
-        player.CannonNum = 3;
+        player.CannonNum = 1;
         player.playerBulletPrefab = PlayerBullet<PlayerBulletControl>("PlayerBullet");
         player.playerBulletPrefab.GetComponent<PlayerBulletControl>().speed = 10;
         player.Shotsound = Sound("ShotSound");
@@ -203,7 +203,7 @@ public static class Scenes
         GameObject creditWarning = Effect<DestroyThis>(Engine.Template("Warning")).gameObject;
         GameObject creditItem = Solid<PowerUp>(Engine.Template("PowerUp"), "PowerUp", 0.5f, false).gameObject;
         creditItem.GetComponent<PowerUp>().Speed = 1;
-        float[,] places = { { -3, 7 }, { -10, 2 }, { 3, 10 }, { 0, 13 }, { 0, 16 } };
+        float[,] places = { { -3, 7 }, { -10, 2 }, { 3, 10 }, { 1.5f, 13 }, { -1.5f, 16 } };
         for (int i = 0; i < 5; i++)
         {
             CreditEnemyControl credit = Solid<CreditEnemyControl>(Place("Credit" + (i + 1), places[i, 0], places[i, 1]), "Enemy", 1, true);
