@@ -60,14 +60,7 @@ namespace UnityEngine
         public static void Load(string name)
         {
             Check(name);
-            foreach (GameObject obj in objects)
-            {
-                obj.removed = true;
-            }
-            objects.Clear();
-            destroys.Clear();
-            touching.Clear();
-            nextScene = null;
+            Unload();
             Scene = name;
             builders[name]();
         }
@@ -77,14 +70,11 @@ namespace UnityEngine
         /// </summary>
         public static void Reset()
         {
+            Unload();
             builders.Clear();
-            objects.Clear();
-            destroys.Clear();
-            touching.Clear();
             held.Clear();
             heldBefore.Clear();
             PlayerPrefs.floats.Clear();
-            nextScene = null;
             Scene = null;
             time = 0;
         }
@@ -188,6 +178,21 @@ namespace UnityEngine
         internal static bool IsPressed(KeyCode key)
         {
             return held.Contains(key) && !heldBefore.Contains(key);
+        }
+
+        /// <summary>
+        /// Takes every object of the current scene away at once.
+        /// </summary>
+        private static void Unload()
+        {
+            foreach (GameObject obj in objects)
+            {
+                obj.removed = true;
+            }
+            objects.Clear();
+            destroys.Clear();
+            touching.Clear();
+            nextScene = null;
         }
 
         private static void Check(string name)

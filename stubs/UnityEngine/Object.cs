@@ -58,6 +58,7 @@ namespace UnityEngine
         public readonly Transform transform;
         internal readonly List<Component> components = new List<Component>();
         internal bool removed;
+        private bool active = true;
 
         public GameObject(string name) : this(name, false)
         {
@@ -69,26 +70,23 @@ namespace UnityEngine
             transform = new Transform();
             transform.gameObject = this;
             components.Add(transform);
-            activeSelf = true;
             if (!template)
             {
                 Engine.Add(this);
             }
         }
 
-        public bool activeSelf { get; private set; }
-
         /// <summary>
         /// Active only when this object and all its parents are.
         /// </summary>
         public bool activeInHierarchy
         {
-            get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
+            get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
         }
 
         public void SetActive(bool value)
         {
-            activeSelf = value;
+            active = value;
         }
 
         public T AddComponent<T>() where T : Component, new()
@@ -130,11 +128,6 @@ namespace UnityEngine
         public Transform transform
         {
             get { return gameObject.transform; }
-        }
-
-        public string tag
-        {
-            get { return gameObject.tag; }
         }
 
         public bool CompareTag(string tag)
