@@ -158,8 +158,8 @@ public class CreditEnemyControl : MonoBehaviour
         if(collision.CompareTag("Player"))
         {
             // Only the object named "Player" scores on contact; other Player-tagged children are
-            // ignored without being destroyed.
-            if(collision.gameObject.name != "Player")
+            // ignored without being destroyed, and so is a contact after the credit is already down.
+            if(collision.gameObject.name != "Player" || destroycheck == false)
             {
                 return;
             }
@@ -204,7 +204,8 @@ public class CreditEnemyControl : MonoBehaviour
 
             Score.GetComponent<CreditScoreControl>().score += 100;
 
-            if (hp <= 0)
+            // destroycheck gives the kill once when shots or a ram land in the same frame.
+            if (hp <= 0 && destroycheck == true)
             {
                 Score.GetComponent<CreditScoreControl>().score += 100;
 

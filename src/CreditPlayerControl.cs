@@ -125,10 +125,11 @@ public class CreditPlayerControl : MonoBehaviour
             skipcheck = true;
         }
 
-        // Moves up 0.08 per frame while the collider is off so nothing can hit it, and loads Clear
-        // after 2.5 seconds.
+        // Moves only up, 0.08 per frame, while the collider is off so nothing can hit it, and loads
+        // Clear after 2.5 seconds.
         if(skipcheck == true)
         {
+            rb2d.velocity = Vector2.zero;
             Clearmove = transform.position;
             Clearmove.y += 0.08f;
             skiptime += Time.deltaTime;

@@ -501,12 +501,12 @@ public class EnemyBossControl : MonoBehaviour
         
     /// <summary>
     /// Each player bullet costs 1 hp, adds 200 score and one DrillCount, and starts a 0.1 second
-    /// red flash.
+    /// red flash; once hp is down to 0 the dying boss takes no more hits.
     /// </summary>
     private void OnTriggerEnter2D(Collider2D collision)
     {
         
-        if (collision.CompareTag("PlayerBullet"))//弾に当たったら
+        if (collision.CompareTag("PlayerBullet") && hp > 0)//弾に当たったら
         {
             Player.GetComponent<PlayerControl>().DrillCount += 1;
             hp -= 1;
@@ -520,8 +520,8 @@ public class EnemyBossControl : MonoBehaviour
     {
         if (collision.CompareTag("Bomb"))//弾に当たったら
         {
-            // A bomb hits while overlapping, at most once every 0.2 seconds.
-            if (Hitcount <= 0)
+            // A bomb hits while overlapping, at most once every 0.2 seconds, until hp is down to 0.
+            if (Hitcount <= 0 && hp > 0)
             {
                 hp -= 1;
                 Hitcount = 0.2f;

@@ -170,7 +170,9 @@ public class EnemyControl : MonoBehaviour
             }
 
             // Kill reward: 300, plus 200 more when the enemy carries an item.
-            if (hp <= 0)//攻撃一回でHPが0になったら
+            // Only the hit that takes hp to exactly 0 kills, so a second hit in the same frame,
+            // before the deferred Destroy, gives no second kill.
+            if (hp == 0)//攻撃一回でHPが0になったら
             {
                 if (itemFlag)
                 {
@@ -219,7 +221,7 @@ public class EnemyControl : MonoBehaviour
                 Instantiate(Hitsound, transform.position, transform.rotation);
                 FlashCount = 0.1f;
                 this.gameObject.GetComponent<SpriteRenderer>().color = new Color(1.0f, 0.000f, 0.000f);
-                if (hp <= 0)//攻撃一回でHPが0になったら
+                if (hp == 0)//攻撃一回でHPが0になったら
                 {
                     if (itemFlag)
                     {

@@ -153,7 +153,9 @@ public class OctoEnemyControl : MonoBehaviour
                 Player.GetComponent<PlayerControl>().DrillCount += 5;
             }
 
-            if (hp <= 0)//攻撃一回でHPが0になったら
+            // Only the hit that takes hp to exactly 0 kills, so a second hit in the same frame,
+            // before the deferred Destroy, gives no second kill.
+            if (hp == 0)//攻撃一回でHPが0になったら
             {
                 Score.GetComponent<ScoreControl>().score += 300;
                 if (itemFlag)
@@ -202,7 +204,7 @@ public class OctoEnemyControl : MonoBehaviour
                 Instantiate(Hitsound, transform.position, transform.rotation);
                 FlashCount = 0.1f;
                 this.gameObject.GetComponent<SpriteRenderer>().color = new Color(1.0f, 0.000f, 0.000f);
-                if (hp <= 0)//攻撃一回でHPが0になったら
+                if (hp == 0)//攻撃一回でHPが0になったら
                 {
                     Score.GetComponent<ScoreControl>().score += 300;
                     if (itemFlag)

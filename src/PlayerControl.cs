@@ -219,7 +219,8 @@ public class PlayerControl : MonoBehaviour
                     else if(hiton <= 0.25f)
                     {
                         hiton += Time.deltaTime;
-                        hitoff = 0;
+                        // The shown phase ends once hiton passes 0.25; the next frame hides again.
+                        if (hiton > 0.25f) { hitoff = 0; }
                         sp.enabled = true;
                     }
 
@@ -234,7 +235,7 @@ public class PlayerControl : MonoBehaviour
 
 
                 // Turns the EMP off and blocks further helper spawns until the next pickup.
-                if (empnum >= 6)
+                if (empnum >= 5)
                 {
                     stopcount = true;
                     EMPOn = false;

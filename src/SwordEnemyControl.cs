@@ -187,8 +187,9 @@ public class SwordEnemyControl : MonoBehaviour
             // charge from its first two hits.
             if (hp == 1) { Player.GetComponent<PlayerControl>().DrillCount += 5; }
 
-            // A kill adds 300, plus 200 more for an item carrier.
-            if (hp <= 0)
+            // A kill adds 300, plus 200 more for an item carrier. Only the hit that takes hp to
+            // exactly 0 kills, so a second hit before the deferred Destroy gives no second kill.
+            if (hp == 0)
             {
                 Score.GetComponent<ScoreControl>().score += 300;
                 if (itemFlag) { Score.GetComponent<ScoreControl>().score += 200; }
@@ -238,7 +239,7 @@ public class SwordEnemyControl : MonoBehaviour
                 Hitcount = 0.2f;
                 Instantiate(Hitsound, transform.position, transform.rotation);
 
-                if (hp <= 0)
+                if (hp == 0)
                 {
                     if (itemFlag) { Score.GetComponent<ScoreControl>().score += 200; }
                     Score.GetComponent<ScoreControl>().score += 300;

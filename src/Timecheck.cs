@@ -22,9 +22,10 @@ public class Timecheck : MonoBehaviour
     {
         time += Time.deltaTime;
 
-        text.text = minute.ToString() + " : " + Mathf.FloorToInt(time).ToString();
+        // Rolls over at 60 before the text is written, so seconds show from 0 to 59; the
+        // overshoot is kept so the clock does not drift.
+        if (time >= 60f) { minute += 1; time -= 60f; }
 
-        // Resets at 60, so seconds show from 0 to 59.
-        if (time >= 60f) { minute += 1; time = 0; }
+        text.text = minute.ToString() + " : " + Mathf.FloorToInt(time).ToString();
     }
 }
