@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Jobs 13, 14 and 15: the boss appears, fights through its patterns, and is beaten.
+/// The boss appears, fights through its patterns, and is beaten.
 /// </summary>
 public class BossTests
 {

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Job 16: the credits stage.
+/// The credits stage.
 /// </summary>
 public class CreditTests
 {

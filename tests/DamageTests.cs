@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Jobs 6, 7 and 8: taking hits, dying into GameOver, and picking up power-ups.
+/// Taking hits, dying into GameOver, and picking up power-ups.
 /// </summary>
 public class DamageTests
 {

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 5: the stage's enemies come in, fire, take hits and bombs, and fall.
+/// The stage's enemies come in, fire, take hits and bombs, and fall.
 /// </summary>
 public class EnemyTests
 {

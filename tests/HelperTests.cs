@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Jobs 10 and 11: the drill, its capture, and the three helpers.
+/// The drill, its capture, and the three helpers.
 /// </summary>
 public class HelperTests
 {

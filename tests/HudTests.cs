@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Job 12: the score text, the clock and grazing.
+/// The score text, the clock and grazing.
 /// </summary>
 public class HudTests
 {

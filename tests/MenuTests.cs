@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Jobs 1, 2 and 17: the title, the tutorial pages and the clear screen.
+/// The title, the tutorial pages and the clear screen.
 /// </summary>
 public class MenuTests
 {

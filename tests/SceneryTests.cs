@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 18: the scrolling background, the area that removes what leaves it, and the effects that
+/// The scrolling background, the area that removes what leaves it, and the effects that
 /// remove themselves.
 /// </summary>
 public class SceneryTests

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 3, 4 and 9: moving, shooting and the bomb.
+/// Moving, shooting and the bomb.
 /// </summary>
 public class ShipTests
 {
