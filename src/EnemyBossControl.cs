@@ -355,8 +355,7 @@ public class EnemyBossControl : MonoBehaviour
                     {
                         if (i % 18 == 0)
                         {
-                            Quaternion test = Quaternion.AngleAxis(i, new Vector3(0, 0, 1));
-                            Instantiate(enemyBulletPrefab, transform.position, test);
+                            Instantiate(enemyBulletPrefab, transform.position, Quaternion.AngleAxis(i, new Vector3(0, 0, 1)));
                         }
 
                     }
@@ -406,8 +405,7 @@ public class EnemyBossControl : MonoBehaviour
                     // Angle toward the player measured from straight down, in degrees; changeAngle
                     // offsets the aim.
                     float angle = Mathf.Atan2(Player.transform.position.x - transform.position.x, transform.position.y - Player.transform.position.y) * 180f / Mathf.PI;
-                    Quaternion test = Quaternion.AngleAxis(-(angle + changeAngle), new Vector3(0, 0, -1));
-                    Instantiate(enemyBulletPrefab, transform.position, test);
+                    Instantiate(enemyBulletPrefab, transform.position, Quaternion.AngleAxis(-(angle + changeAngle), new Vector3(0, 0, -1)));
                     bulletcount = 0.0f;
                 }//発射カウント計測
 
@@ -457,8 +455,7 @@ public class EnemyBossControl : MonoBehaviour
             //ボスのx座標を合わせたら移動をやめる            ///パターン4/////////////
             if (nowangle % 18 == 0)
             {
-                Quaternion test = Quaternion.AngleAxis(nowangle, new Vector3(0, 0, 1));
-                Instantiate(enemyBulletPrefab, transform.position, test);
+                Instantiate(enemyBulletPrefab, transform.position, Quaternion.AngleAxis(nowangle, new Vector3(0, 0, 1)));
             }
 
             nowangle += 1;
