@@ -16,8 +16,8 @@ public class BombControl : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        LaserSize = new Vector3(0, 0, 0);
-        LaserLocation = new Vector3(0, 0, 0);
+        LaserSize = Vector3.zero;
+        LaserLocation = Vector3.zero;
 
         Sizecheck = true;
 

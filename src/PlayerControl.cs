@@ -98,8 +98,8 @@ public class PlayerControl : MonoBehaviour
         deadCount = 0;
         rb2d = GetComponent<Rigidbody2D>();
         sound = GetComponent<AudioSource>();
-        thisLocation = new Vector3(0,0,0);
-        LaserLocation = new Vector3(0, 0, 0);
+        thisLocation = Vector3.zero;
+        LaserLocation = Vector3.zero;
         Lasercooltime = 4.0f;
         Playerstun = false;
         empnum = 0;
