@@ -6,7 +6,7 @@ using UnityEngine;
 public class BombNoticeControl : MonoBehaviour
 {
     private GameObject Player;
-    private bool Onbool;
+    private bool Canshotbomb;
     // Start is called before the first frame update
     void Start()
     {
@@ -17,9 +17,9 @@ public class BombNoticeControl : MonoBehaviour
     void Update()
     {
         // Read every frame so the tint follows PlayerControl.Canshotbomb without events.
-        Onbool = Player.GetComponent<PlayerControl>().Canshotbomb;
+        Canshotbomb = Player.GetComponent<PlayerControl>().Canshotbomb;
 
-        if(Onbool == false)
+        if(Canshotbomb == false)
         {
             this.gameObject.GetComponent<SpriteRenderer>().color = new Color(1, 0, 0);
         }

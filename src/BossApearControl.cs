@@ -9,15 +9,15 @@ public class BossApearControl : MonoBehaviour
 
     private float bosstime;
     public GameObject Bosswarning;
-    private bool check;
-    private bool check2;
+    private bool warningcheck;
+    private bool bgmcheck;
     public GameObject BossBGM;
     // Start is called before the first frame update
     void Start()
     {
         bosstime = 0.0f;
-        check = true;
-        check2 = true;
+        warningcheck = true;
+        bgmcheck = true;
     }
 
     // Update is called once per frame
@@ -25,22 +25,22 @@ public class BossApearControl : MonoBehaviour
     {
         bosstime += Time.deltaTime;
 
-        // The check flags make each step fire once; without them a prefab would spawn every frame
+        // The two check flags make each step fire once; without them a prefab would spawn every frame
         // after the threshold.
-        if(bosstime >= 90.0f && check == true)
+        if(bosstime >= 90.0f && warningcheck == true)
         {
             //‚±‚±‚É‚¨—ˆêŽ~‚ß
             GetComponent<AudioSource>().mute = true;
             // Warning spawns at the world origin, not at this object.
             Instantiate(Bosswarning, Vector3.zero, transform.rotation);
-            check = false;
+            warningcheck = false;
         }
 
-        if (bosstime >= 94.0f && check2 == true)
+        if (bosstime >= 94.0f && bgmcheck == true)
         {
             //ƒ{[ƒXBGM
             Instantiate(BossBGM, transform.position, transform.rotation);
-            check2 = false;
+            bgmcheck = false;
         }
 
     }

@@ -11,12 +11,12 @@ public class ExplosingBossControl : MonoBehaviour
     float expx;
     float expy;//爆発位置をずらすxとy変数
     private Vector3 Explosionlocation;
-    private float Explosionlotation;//座標用カウント
+    private float Explosioncount;//座標用カウント
 
     float destroycount;
 
     public GameObject player;
-    private bool check;
+    private bool clearcheck;
 
     public GameObject ClearBGM;
     // Start is called before the first frame update
@@ -24,7 +24,7 @@ public class ExplosingBossControl : MonoBehaviour
     {
         this.gameObject.GetComponent<SpriteRenderer>().color = new Color(1.0f, 0.000f, 0.000f);
         player = GameObject.Find("Player");
-        check = true;
+        clearcheck = true;
     }
 
     // Update is called once per frame
@@ -37,18 +37,18 @@ public class ExplosingBossControl : MonoBehaviour
         expy = Random.Range(-2.5f, 2.0f);
         Explosionlocation.x += expx;
         Explosionlocation.y += expy;//座標ランダム
-        Explosionlotation += Time.deltaTime;//カウント
+        Explosioncount += Time.deltaTime;//カウント
         // An explosion every 0.5 seconds gives about eight in 4 seconds.
-        if (Explosionlotation >= 0.5f)
+        if (Explosioncount >= 0.5f)
         {
             Instantiate(Explosionprefab, Explosionlocation, transform.rotation);
-            Explosionlotation = 0;
+            Explosioncount = 0;
         }//カウントが最大値を超えたら生成して初期化
-        // check guards the clear step, so the music and the flag are set only once.
-        if (destroycount >= 4f &&check)
+        // clearcheck guards the clear step, so the music and the flag are set only once.
+        if (destroycount >= 4f &&clearcheck)
         {
             Instantiate(ClearBGM, transform.position, transform.rotation);
-            check = false;
+            clearcheck = false;
             player.GetComponent<PlayerControl>().clear = true;
             Destroy(this.gameObject);
         }
