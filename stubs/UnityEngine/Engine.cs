@@ -119,7 +119,7 @@ namespace UnityEngine
                 Rigidbody2D body = obj.GetComponent<Rigidbody2D>();
                 if (body != null && obj.activeInHierarchy)
                 {
-                    obj.transform.position = obj.transform.position + (Vector3)(body.velocity * Time.deltaTime);
+                    obj.transform.position = obj.transform.position + body.velocity * Time.deltaTime;
                 }
             }
 
