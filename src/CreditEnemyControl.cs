@@ -158,26 +158,22 @@ public class CreditEnemyControl : MonoBehaviour
         if(collision.CompareTag("Player"))
         {
             // Only the object named "Player" scores on contact; other Player-tagged children are
-            // ignored without being destroyed, and so is a contact after the credit is already down.
+            // ignored without being destroyed, and so is a contact after the credit is already
+            // down, so ramming and shooting in one frame count the credit once.
             if(collision.gameObject.name != "Player" || destroycheck == false)
             {
                 return;
             }
             else
             {
-                // destroycheck keeps a credit from counting twice when ramming and shooting land
-                // in one frame.
-                if (destroycheck == true)
+                // The last credit adds 6 in all, enough to reach the 5 that end the stage.
+                if(lastcredit == true)
                 {
-                    // The last credit adds 6 in all, enough to reach the 5 that end the stage.
-                    if(lastcredit == true)
-                    {
-                        Player.GetComponent<CreditPlayerControl>().creditcount += 5;
-                    }
-                 Player.GetComponent<CreditPlayerControl>().creditcount++;
-                    destroycheck = false;
-                Debug.Log(Player.GetComponent<CreditPlayerControl>().creditcount);
+                    Player.GetComponent<CreditPlayerControl>().creditcount += 5;
                 }
+                Player.GetComponent<CreditPlayerControl>().creditcount++;
+                destroycheck = false;
+                Debug.Log(Player.GetComponent<CreditPlayerControl>().creditcount);
             }
 
             // Destroy is deferred to frame end, so the explosion still uses the current position.
@@ -219,16 +215,13 @@ public class CreditEnemyControl : MonoBehaviour
 
                 }
 
-                if (destroycheck == true)
+                Player.GetComponent<CreditPlayerControl>().creditcount++;
+                if (lastcredit == true)
                 {
-                    Player.GetComponent<CreditPlayerControl>().creditcount++;
-                    if (lastcredit == true)
-                    {
-                        Player.GetComponent<CreditPlayerControl>().creditcount += 5;
-                        Debug.Log(Player.GetComponent<CreditPlayerControl>().creditcount);
-                    }
-                    destroycheck = false;
+                    Player.GetComponent<CreditPlayerControl>().creditcount += 5;
+                    Debug.Log(Player.GetComponent<CreditPlayerControl>().creditcount);
                 }
+                destroycheck = false;
 
                 Destroy(gameObject);
                 Instantiate(explosionPrefab, transform.position, transform.rotation);
