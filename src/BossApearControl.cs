@@ -25,8 +25,8 @@ public class BossApearControl : MonoBehaviour
     {
         bosstime += Time.deltaTime;
 
-        // The two check flags make each step fire once; without them a prefab would spawn every frame
-        // after the threshold.
+        // The two check flags make each step fire once; without them a prefab would spawn every
+        // frame after the threshold.
         if(bosstime >= 90.0f && warningcheck == true)
         {
             //‚±‚±‚É‚¨—ˆêŽ~‚ß
