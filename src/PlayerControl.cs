@@ -234,8 +234,9 @@ public class PlayerControl : MonoBehaviour
 
 
 
-                // Turns the EMP off and blocks further helper spawns until the next pickup.
-                if (empnum >= 5)
+                // Once the fifth ring is out, turns the EMP off and blocks further helper spawns
+                // until the next pickup.
+                if ((empnum >= 5) && (EMPOn == true))
                 {
                     stopcount = true;
                     EMPOn = false;

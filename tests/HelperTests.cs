@@ -65,10 +65,12 @@ public class HelperTests
     }
 
     [Fact]
-    public void EmpHelperSendsFiveRingsOneASecondThatStunEnemies()
+    public void EmpHelperSendsFiveRingsOneASecondThatStunEnemiesAndLetsTheNextHelperCome()
     {
         Play.Load("Stage_01");
         Play.Keys(1);
+        GameObject swordHelper = Play.Find<SwordEnemyControl>("Sword").SafeEnemy;
+        Play.ToCorner();
         Play.AboveShip(Play.Find<OctoEnemyControl>("Octo").SafeEnemy, 1);
         HashSet<GameObject> rings = new HashSet<GameObject>();
         Rigidbody2D enemy = Play.Find<Rigidbody2D>("Shuriken");
@@ -91,5 +93,9 @@ public class HelperTests
             }
         }
         Assert.Equal(5, rings.Count);
+
+        Play.AboveShip(swordHelper, 1);
+        Play.Until(() => GameObject.Find("SwordCannon(Clone)") != null);
+        Assert.Equal(1, Play.Count("SwordCannon(Clone)"));
     }
 }
